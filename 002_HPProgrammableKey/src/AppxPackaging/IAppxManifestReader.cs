@@ -1,0 +1,31 @@
+using System.Runtime.InteropServices;
+
+namespace AppxPackaging
+{
+    /// <summary>
+    /// With an IUnknown-based interface, the vtable order follows declaration order, so these
+    /// methods must not be reordered.
+    /// </summary>
+    [ComImport]
+    [Guid("9EB8A55A-F04B-4D0D-808D-686185D4847A")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IAppxManifestApplicationsEnumerator
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IAppxManifestApplication GetCurrent();
+        /// <summary>
+        /// This returns a BOOL as an int, where any nonzero value means a current item exists.
+        /// </summary>
+        int GetHasCurrent();
+        int MoveNext();
+    }
+
+    [ComImport]
+    [Guid("4E1BD148-55A0-4480-A3D1-15544710637C")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IAppxManifestReader
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IAppxManifestApplicationsEnumerator GetApplications();
+    }
+}
