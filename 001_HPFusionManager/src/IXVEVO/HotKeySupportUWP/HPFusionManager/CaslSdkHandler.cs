@@ -30,8 +30,13 @@ namespace IXVEVO.HotKeySupportUWP.HPFusionManager
         /// </summary>
         public CaslSdkHandler()
         {
+            string libraryConfigPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "LibraryConfig.config");
+
             // Init Binding Redirect to add .Net Binding for Versions
-            AssemblyBindingRedirector assemblyBindingRedirector = new AssemblyBindingRedirector(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "LibraryConfig.config"));
+            AssemblyBindingRedirector assemblyBindingRedirector = new AssemblyBindingRedirector(libraryConfigPath);
+
+            // Init Log4Net from the <log4net> section of the same file
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(libraryConfigPath));
         }
 
         /// <summary>
@@ -1039,6 +1044,15 @@ namespace IXVEVO.HotKeySupportUWP.HPFusionManager
             Log.Info("GetSmartAdapterStatus Command Status " + retValue.ToString());
 
             return smartAdapterStatus;
+        }
+
+        /// <summary>
+        /// Lets a host check that registration-free COM activation works.
+        /// </summary>
+        /// <param name="message">Message to log.</param>
+        public void RegFreeCOMHello(string message)
+        {
+            Log.Info("RegFreeCOMHello : " + message);
         }
         #endregion
 
