@@ -20,6 +20,16 @@ namespace AppxPackaging
         int MoveNext();
     }
 
+    /// <summary>
+    /// One application in a package manifest; no member of it is called here.
+    /// </summary>
+    [ComImport]
+    [Guid("5DA89BF4-3773-46BE-B650-7E744863B7E8")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IAppxManifestApplication
+    {
+    }
+
     [ComImport]
     [Guid("4E1BD148-55A0-4480-A3D1-15544710637C")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

@@ -71,5 +71,11 @@ namespace HPProgrammableKey.InputKeySequence.Native
         /// </summary>
         [DllImport("sas.dll", EntryPoint = "SendSAS")]
         public static extern void SendSAS(bool val);
+
+        /// <summary>
+        /// The high bit (0x8000) of the result is set while the key is held down.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
+        public static extern short GetAsyncKeyState(int virtualKey);
     }
 }
