@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using HPProgrammableKey.User.Program;
 using IXVEVO.HotKeySupportUWP.HPFusionManager;
 
 namespace ComHost
@@ -14,7 +15,7 @@ namespace ComHost
     {
         private static int Main(string[] args)
         {
-            var comObjects = new object[] { new CaslSdkHandler() };
+            var comObjects = new object[] { new CaslSdkHandler(), new AppCollection() };
 
             foreach (string argument in args)
             {
