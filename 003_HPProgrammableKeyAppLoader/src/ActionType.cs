@@ -1,11 +1,8 @@
 using System.IO;
 using System.Windows.Forms;
-using HPProgrammableKeyInput.HotKey;
-using WindowsInput;
 using Newtonsoft.Json;
 using static HPProgrammableKeyAppLoader.ConfigFile;
-using HPProgrammableKeyAppLoader.App;
-using HPProgrammableKeyInput;
+using HPProgrammableKey.InputKeySequence;
 using HPPKAppLoaderAction;
 
 namespace HPProgrammableKeyAppLoader

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace HPProgrammableKeyAppLoader
+{
+	/// <summary>
+	/// The key's configuration, a JSON file: {"Actions":[{"Type":1,"Value":"..."}]}.
+	/// </summary>
+	internal class ConfigFile
+	{
+		/// <summary>
+		/// The actions run when the key is pressed, in order.
+		/// </summary>
+		public List<KeyAction> Actions { get; set; } = new List<KeyAction>();
+
+		/// <summary>
+		/// Reads the configuration; throws where the file is missing or its JSON is bad.
+		/// </summary>
+		public static ConfigFile Load(string path)
+		{
+			return JsonConvert.DeserializeObject<ConfigFile>(File.ReadAllText(path));
+		}
+
+		/// <summary>
+		/// One action: Type is stored by its number, Value is the path, URL, protocol link or text.
+		/// </summary>
+		internal class KeyAction
+		{
+			public ActionType Type { get; set; }
+			public string Value { get; set; }
+		}
+	}
+}
