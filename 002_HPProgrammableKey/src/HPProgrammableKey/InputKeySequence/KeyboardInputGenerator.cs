@@ -111,7 +111,9 @@ namespace HPProgrammableKey.InputKeySequence
 
         private static HPP_INPUT KeyUp(VirtualKeys keyCode)
         {
-            return KeyboardInput(keyCode, '\0', (SpecialKeys.IsExtendedKey(keyCode) ? HPP_KEYBOARD_FLAGS.ExtendedKey : 0) | HPP_KEYBOARD_FLAGS.KeyUp);
+            HPP_INPUT input = KeyDown(keyCode);
+            input.data.keyboardData.dwFlags |= (uint)HPP_KEYBOARD_FLAGS.KeyUp;
+            return input;
         }
 
         private static HPP_INPUT KeyboardInput(VirtualKeys keyCode, char character, HPP_KEYBOARD_FLAGS flags)
