@@ -43,6 +43,9 @@ namespace Tests
             Assert.Collection(configFile.Actions,
                 action => { Assert.Equal(ActionType.Application, action.Type); Assert.Equal("/usr/bin/editor", action.Value); },
                 action => { Assert.Equal(ActionType.InputText, action.Type); Assert.Equal("hello", action.Value); });
+
+            File.WriteAllText(path, "");
+            Assert.Throws<InvalidDataException>(() => ConfigFile.Load(path));
         }
 
         [Fact]

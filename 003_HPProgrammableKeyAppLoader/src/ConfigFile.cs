@@ -15,11 +15,12 @@ namespace HPProgrammableKeyAppLoader
 		public List<KeyAction> Actions { get; set; } = new List<KeyAction>();
 
 		/// <summary>
-		/// Reads the configuration; throws where the file is missing or its JSON is bad.
+		/// Reads the configuration; throws where the file is missing, its JSON is bad or it holds no configuration.
 		/// </summary>
 		public static ConfigFile Load(string path)
 		{
-			return JsonConvert.DeserializeObject<ConfigFile>(File.ReadAllText(path));
+			return JsonConvert.DeserializeObject<ConfigFile>(File.ReadAllText(path))
+				?? throw new InvalidDataException("The configuration file holds no configuration: " + path);
 		}
 
 		/// <summary>
