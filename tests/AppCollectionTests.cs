@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using AppxPackaging;
 using HPProgrammableKey.User.Program;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -40,6 +42,13 @@ namespace Tests
                 Assert.Equal(Path.Combine(icons, name + ".png"), (string)app["Icon"]);
                 Assert.True(File.Exists((string)app["Icon"]));
             }
+        }
+
+        [Fact]
+        public void ManifestReaderGetApplicationsTakesItsVtableSlot()
+        {
+            // IUnknown's three slots, then GetPackageId to GetPrerequisite, then GetApplications.
+            Assert.Equal(10, Marshal.GetComSlotForMethodInfo(typeof(IAppxManifestReader).GetMethod("GetApplications")));
         }
     }
 }

@@ -35,6 +35,19 @@ namespace AppxPackaging
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAppxManifestReader
     {
+        // The methods before GetApplications hold its vtable slot, as the enumerator's order does.
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetPackageId();
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetProperties();
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetPackageDependencies();
+        uint GetCapabilities();
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetResources();
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetDeviceCapabilities();
+        ulong GetPrerequisite([MarshalAs(UnmanagedType.LPWStr)] string name);
         [return: MarshalAs(UnmanagedType.Interface)]
         IAppxManifestApplicationsEnumerator GetApplications();
     }
