@@ -19,7 +19,7 @@ namespace HPProgrammableKeyAppLoader.Localization.el
         /// <summary>
         /// This heading carries no placeholder, so it can be shown without formatting.
         /// </summary>
-        public override string ID_SYSTEM_INFORMATION { get; } = "Πληροφορίες συστήματος::";
+        public override string ID_SYSTEM_INFORMATION { get; } = "Πληροφορίες συστήματος:";
         public override string ID_GENERIC_MESSAGE { get; } = "Αντιμετωπίσαμε πρόβλημα κατά την εκτέλεση των εργασιών.";
         /// <summary>
         /// This is a fixed sentence without placeholders.

@@ -30,6 +30,6 @@ namespace HPProgrammableKeyAppLoader.Localization.et
         /// This text has no placeholder; passing it through string.Format with arguments leaves it
         /// unchanged.
         /// </summary>
-        public override string ID_INPUT_KEYSEQ_TIMEOUT { get; } = "Timeout for tastesekvens opstod, fordi brugeren fortsatte med at trykke på tasten ud over timeoutværdien.";
+        public override string ID_INPUT_KEYSEQ_TIMEOUT { get; } = "Klahvijärjestuse ajalõpp saabus, kuna kasutaja jätkas klahvi vajutamist üle ajalõpu väärtuse.";
     }
 }
