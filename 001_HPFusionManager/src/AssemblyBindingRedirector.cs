@@ -30,6 +30,11 @@ public class AssemblyBindingRedirector
             requestedAssembly.Version = new Version(newVersion);
             // Path is the simple name plus ".dll", beside this assembly's own file.
             var assemblyPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), requestedAssembly.Name + ".dll");
+            // Only a file of the configured version stands in for the requested one.
+            if (AssemblyName.GetAssemblyName(assemblyPath).Version != requestedAssembly.Version)
+            {
+                return null;
+            }
             return Assembly.LoadFrom(assemblyPath);
         }
 
