@@ -35,7 +35,7 @@ namespace AppxPackaging
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IAppxManifestReader
     {
-        // The methods before GetApplications hold its vtable slot, as the enumerator's order does.
+        // Nothing here calls the methods before GetApplications; they are declared so that it takes its own vtable slot.
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetPackageId();
         [return: MarshalAs(UnmanagedType.IUnknown)]
