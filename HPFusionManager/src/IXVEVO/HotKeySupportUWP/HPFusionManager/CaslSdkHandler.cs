@@ -33,7 +33,7 @@ namespace IXVEVO.HotKeySupportUWP.HPFusionManager
             string libraryConfigPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "LibraryConfig.config");
 
             // Init Binding Redirect to add .Net Binding for Versions
-            AssemblyBindingRedirector assemblyBindingRedirector = new AssemblyBindingRedirector(libraryConfigPath);
+            new AssemblyBindingRedirector(libraryConfigPath);
 
             // Init Log4Net from the <log4net> section of the same file
             log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(libraryConfigPath));
